@@ -4,7 +4,6 @@ using EikthyrsRetribution.Assets.BakedTranslations;
 using EikthyrsRetribution.Assets.StatusEffects;
 using Jotunn.Configs;
 using Jotunn.Entities;
-using Jotunn.Extensions;
 using Jotunn.Managers;
 using Jotunn.Utils;
 using System.Collections.Generic;
