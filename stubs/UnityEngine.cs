@@ -46,7 +46,7 @@ namespace UnityEngine
             this.name = name;
         }
 
-        public GameObject() : this("GameObject")
+        public GameObject()
         {
         }
 

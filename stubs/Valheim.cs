@@ -119,8 +119,7 @@ public class ItemDrop : MonoBehaviour
             None,
             OneHandedWeapon,
             TwoHandedWeapon,
-            Bow,
-            Shield
+            Bow
         }
 
         public bool IsWeapon()
