@@ -12,13 +12,17 @@ namespace EikthyrsRetribution.Tests
         private readonly StatusEffect energy = Host.Item("MeadEikthyr").ItemDrop.m_itemData.m_shared.m_consumeStatusEffect;
         private readonly Player player = (Player)new GameObject("Player").AddComponent(typeof(Player));
         private readonly ItemDrop.ItemData weapon = new ItemDrop.ItemData { m_equiped = true };
+        private readonly ItemDrop.ItemData otherWeapon = new ItemDrop.ItemData();
 
         public PlayTests()
         {
             Player.m_localPlayer = player;
             weapon.m_shared.m_itemType = ItemDrop.ItemData.ItemType.OneHandedWeapon;
+            weapon.m_shared.m_setName = Host.Item("EikthyrsMight").ItemDrop.m_itemData.m_shared.m_setName;
+            otherWeapon.m_shared.m_itemType = ItemDrop.ItemData.ItemType.OneHandedWeapon;
             weapon.m_shared.m_secondaryAttack.m_triggerEffect.m_effectPrefabs = new[] { new EffectList.EffectData() };
             player.GetInventory().m_inventory.Add(weapon);
+            player.GetInventory().m_inventory.Add(otherWeapon);
         }
 
         private static string Shown(Action play)
@@ -73,6 +77,15 @@ namespace EikthyrsRetribution.Tests
         }
 
         [Fact]
+        public void EikthyrsEnergyLeavesAnotherWeaponAloneWithEikthyrsWill()
+        {
+            weapon.m_equiped = false;
+            otherWeapon.m_equiped = true;
+            WillAndEnergyOnThePlayer();
+            Assert.Equal(0f, otherWeapon.m_shared.m_damages.m_slash);
+        }
+
+        [Fact]
         public void EikthyrsWillResetsTheWeaponWhenItStops()
         {
             string shown = Shown(() =>
@@ -86,15 +99,18 @@ namespace EikthyrsRetribution.Tests
         }
 
         [Fact]
-        public void BothEffectsResetTheRememberedWeaponWhenItWasUnequipped()
+        public void BothEffectsResetTheRememberedWeaponAndNotTheOneItWasSwappedFor()
         {
             foreach (StatusEffect statusEffect in new[] { energy, will })
             {
                 weapon.m_equiped = true;
+                otherWeapon.m_equiped = false;
                 WillAndEnergyOnThePlayer();
                 weapon.m_equiped = false;
+                otherWeapon.m_equiped = true;
                 statusEffect.Stop();
                 AssertWeapon(2.4f, 50, 0, 20, false);
+                Assert.Equal(0f, otherWeapon.m_shared.m_damages.m_slash);
             }
         }
 

@@ -31,14 +31,14 @@ namespace EikthyrsRetribution.Assets.StatusEffects
 
             if (m_character.GetSEMan().HaveStatusEffect("EikthyrsWill"))
             {
-                if (Player.m_localPlayer.GetInventory().GetEquipedtems().Exists(x => x.IsWeapon()))
+                if (Player.m_localPlayer.GetInventory().GetEquipedtems().Exists(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill"))
                 {
-                    sword = Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon());
-                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_attackRange = newRange;
-                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_damages.m_slash = newSlashDamage;
-                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_damages.m_lightning = newLightningDamage;
-                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_attackStamina = newStaminaCost;
-                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_triggerEffect.m_effectPrefabs[0].m_enabled = true;
+                    sword = Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill");
+                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_attackRange = newRange;
+                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_damages.m_slash = newSlashDamage;
+                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_damages.m_lightning = newLightningDamage;
+                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_attackStamina = newStaminaCost;
+                    Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_triggerEffect.m_effectPrefabs[0].m_enabled = true;
                 }
             }
         }
@@ -49,13 +49,13 @@ namespace EikthyrsRetribution.Assets.StatusEffects
             {
                 m_character.Message(m_stopMessageType, m_stopMessage);
             }
-            if (Player.m_localPlayer.GetInventory().GetEquipedtems().Exists(x => x.IsWeapon()))
+            if (Player.m_localPlayer.GetInventory().GetEquipedtems().Exists(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill"))
             {
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_attackRange = baseRange;
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_damages.m_slash = baseSlashDamage;
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_damages.m_lightning = baseLightningDamage;
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_attackStamina = baseStaminaCost;
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_triggerEffect.m_effectPrefabs[0].m_enabled = false;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_attackRange = baseRange;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_damages.m_slash = baseSlashDamage;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_damages.m_lightning = baseLightningDamage;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_attackStamina = baseStaminaCost;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_triggerEffect.m_effectPrefabs[0].m_enabled = false;
             } 
             else if(sword != null)
             {

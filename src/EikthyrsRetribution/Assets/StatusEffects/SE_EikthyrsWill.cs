@@ -30,13 +30,13 @@ namespace EikthyrsRetribution.Assets.StatusEffects
             {
                 m_character.Message(m_stopMessageType, m_stopMessage);
             }
-            if (Player.m_localPlayer.GetInventory().GetEquipedtems().Exists(x => x.IsWeapon()))
+            if (Player.m_localPlayer.GetInventory().GetEquipedtems().Exists(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill"))
             {
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_attackRange = baseRange;
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_damages.m_slash = baseSlashDamage;
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_damages.m_lightning = baseLightningDamage;
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_attackStamina = baseStaminaCost;
-                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon()).m_shared.m_secondaryAttack.m_triggerEffect.m_effectPrefabs[0].m_enabled = false;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_attackRange = baseRange;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_damages.m_slash = baseSlashDamage;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_damages.m_lightning = baseLightningDamage;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_attackStamina = baseStaminaCost;
+                Player.m_localPlayer.GetInventory().GetEquipedtems().Find(x => x.IsWeapon() && x.m_shared.m_setName == "eikthyrswill").m_shared.m_secondaryAttack.m_triggerEffect.m_effectPrefabs[0].m_enabled = false;
             } 
             else
             {
