@@ -9,7 +9,6 @@ using Jotunn.Utils;
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
-using Jotunn.Configs;
 
 namespace EikthyrsRetribution
 {
