@@ -116,7 +116,7 @@ namespace Jotunn.Entities
     {
         private readonly Dictionary<string, Dictionary<string, string>> translations = new Dictionary<string, Dictionary<string, string>>();
 
-        public void AddTranslation(ref string language, Dictionary<string, string> tokens)
+        public void AddTranslation(in string language, Dictionary<string, string> tokens)
         {
             if (!translations.TryGetValue(language, out Dictionary<string, string> known))
             {

@@ -8,9 +8,7 @@ namespace EikthyrsRetribution.Assets.BakedTranslations
         public static CustomLocalization Localizer()
         {
             CustomLocalization localization = new CustomLocalization();
-            CustomLocalization customLocalization1 = localization;
-            string sLanguage1 = "English";
-            customLocalization1.AddTranslation(ref sLanguage1, new Dictionary<string, string>()
+            localization.AddTranslation("English", new Dictionary<string, string>()
             {
                 { "item_essenceofeikthyr",                      "Essence of Eikthyr"},
                 { "item_essenceofeikthyr_description",          "The essence of the mighty Eikthyr, bottled up for easy use"},
@@ -42,9 +40,7 @@ namespace EikthyrsRetribution.Assets.BakedTranslations
                 { "se_eikthyrsenergy_start",                    "You feel an old power awakening inside of you"},
                 { "se_eikthyrsenergy_end",                      "You feel very exhausted"},
             });
-            CustomLocalization customLocalization2 = localization;
-            string sLanguage2 = "German";
-            customLocalization2.AddTranslation(ref sLanguage2, new Dictionary<string, string>()
+            localization.AddTranslation("German", new Dictionary<string, string>()
             {
                 { "item_essenceofeikthyr",                      "Essenz des Eikthyrs"},
                 { "item_essenceofeikthyr_description",          "Die Essenz des mächtigen Eikthyrs, in Flaschenform für die einfache Verwendung"},
