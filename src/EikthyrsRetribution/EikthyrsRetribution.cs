@@ -86,26 +86,26 @@ namespace EikthyrsRetribution
         {
             se_EikthyrsWill = SEinit_EikthyrsWill();
             ItemManager.Instance.AddStatusEffect(se_EikthyrsWill);
-            int x = 5;
+            int setSize = 5;
 
             item_EikthyrsMight.ItemDrop.m_itemData.m_shared.m_setName = "eikthyrswill";
-            item_EikthyrsMight.ItemDrop.m_itemData.m_shared.m_setSize = x;
+            item_EikthyrsMight.ItemDrop.m_itemData.m_shared.m_setSize = setSize;
             item_EikthyrsMight.ItemDrop.m_itemData.m_shared.m_setStatusEffect = se_EikthyrsWill.StatusEffect;
 
             item_EikthyrsOrder.ItemDrop.m_itemData.m_shared.m_setName = "eikthyrswill";
-            item_EikthyrsOrder.ItemDrop.m_itemData.m_shared.m_setSize = x;
+            item_EikthyrsOrder.ItemDrop.m_itemData.m_shared.m_setSize = setSize;
             item_EikthyrsOrder.ItemDrop.m_itemData.m_shared.m_setStatusEffect = se_EikthyrsWill.StatusEffect;
 
             item_EikthyrsHelmet.ItemDrop.m_itemData.m_shared.m_setName = "eikthyrswill";
-            item_EikthyrsHelmet.ItemDrop.m_itemData.m_shared.m_setSize = x;
+            item_EikthyrsHelmet.ItemDrop.m_itemData.m_shared.m_setSize = setSize;
             item_EikthyrsHelmet.ItemDrop.m_itemData.m_shared.m_setStatusEffect = se_EikthyrsWill.StatusEffect;
 
             item_EikthyrsChest.ItemDrop.m_itemData.m_shared.m_setName = "eikthyrswill";
-            item_EikthyrsChest.ItemDrop.m_itemData.m_shared.m_setSize = x;
+            item_EikthyrsChest.ItemDrop.m_itemData.m_shared.m_setSize = setSize;
             item_EikthyrsChest.ItemDrop.m_itemData.m_shared.m_setStatusEffect = se_EikthyrsWill.StatusEffect;
 
             item_EikthyrsLegs.ItemDrop.m_itemData.m_shared.m_setName = "eikthyrswill";
-            item_EikthyrsLegs.ItemDrop.m_itemData.m_shared.m_setSize = x;
+            item_EikthyrsLegs.ItemDrop.m_itemData.m_shared.m_setSize = setSize;
             item_EikthyrsLegs.ItemDrop.m_itemData.m_shared.m_setStatusEffect = se_EikthyrsWill.StatusEffect;
 
             se_EikthyrsEnergy = SEinit_EikthyrsEnergy();
